@@ -24,8 +24,8 @@ namespace LTAuditorSyslogReceiver
         }
         private string GetConfigFile()
         {
-            string strPath = Path.GetDirectoryName(Application.ExecutablePath).ToUpper();
-            strPath = strPath.Substring(0, strPath.LastIndexOf("BIN")) + @"Config" + @"\LTAuditorSyslogReceiver.json";
+            string strPath = Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
+            strPath = Path.Combine(strPath.Substring(0, strPath.LastIndexOf("BIN", StringComparison.OrdinalIgnoreCase)), @"Config", @"LTAuditorSyslogReceiver.json");
             return strPath;
         }
         private Boolean LoadJson()

@@ -45,7 +45,7 @@ namespace LTAuditorSyslogReceiver
             eventLog.Source = "DRAVEVANSyslogServer";
             eventLog.Log = "Application";
             mstrConfigPath = System.Reflection.Assembly.GetEntryAssembly().Location;
-            mstrConfigPath = mstrConfigPath.Substring(0, mstrConfigPath.LastIndexOf('\\') + 1);
+            mstrConfigPath = mstrConfigPath.Substring(0, mstrConfigPath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             mstrConfigPath = mstrConfigPath.Replace("Bin", "Config");
             eventLog.WriteEntry(mstrConfigPath, EventLogEntryType.Information, 6729);
         }

@@ -573,6 +573,9 @@ namespace LTAuditorSyslogReceiver
 
                 char[] testDelimiter = pudoOperationRule.BodyDelimiter.ToCharArray();
 
+                pEventInstance.InstanceId = pudoOperationRule.EventID; 
+                pEventInstance.EntryType = EventLogEntryType.SuccessAudit;
+
 
                 // Section 1: Operation Description
 
@@ -733,9 +736,6 @@ namespace LTAuditorSyslogReceiver
                 
                 strArray[0] = sb.ToString();
                 sb.Remove(0, sb.Length);
-
-                pEventInstance.InstanceId = pudoOperationRule.EventID; 
-                pEventInstance.EntryType = EventLogEntryType.SuccessAudit;
 
                 WithRulesLog.WriteEvent(pEventInstance, strArray);
 

@@ -27,7 +27,7 @@ namespace SendSyslogMessage
 
  string message = "";
 
- string filename = @"C:\users\Administrator\Desktop\xdas.txt";
+ string filename = "";
 
  
 

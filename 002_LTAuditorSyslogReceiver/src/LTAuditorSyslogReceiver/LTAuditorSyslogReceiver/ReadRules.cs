@@ -26,8 +26,8 @@ namespace LTAuditorSyslogReceiver
 
         private string GetConfigFileDir()
         {
-            string sFileDir = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath).ToUpper();
-            sFileDir = sFileDir.Substring(0, sFileDir.LastIndexOf("BIN")) + "Config\\SyslogRules";
+            string sFileDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
+            sFileDir = Path.Combine(sFileDir.Substring(0, sFileDir.LastIndexOf("BIN", StringComparison.OrdinalIgnoreCase)), "Config", "SyslogRules");
             return sFileDir;
         }
 
