@@ -19,8 +19,8 @@ namespace PriviRo
         public MainForm()
         {
             InitializeComponent();
-            string curLocation = Path.GetDirectoryName(Application.ExecutablePath).ToUpper();
-            curLocation = curLocation.Substring(0, curLocation.LastIndexOf("BIN")) + "Config\\LTAuditorSyslogReceiver.json";
+            string curLocation = Path.GetDirectoryName(Application.ExecutablePath);
+            curLocation = Path.Combine(curLocation.Substring(0, curLocation.LastIndexOf("BIN", StringComparison.OrdinalIgnoreCase)), "Config", "LTAuditorSyslogReceiver.json");
 
             if (!File.Exists(curLocation))
             {
@@ -42,8 +42,8 @@ namespace PriviRo
             this.InitializeOperationsGrid();
             this.InitializeDefaultGrid();
             this.InitializeSingleOperationGrid();
-            string configLocaion = Path.GetDirectoryName(Application.ExecutablePath).ToUpper();
-            configLocaion = configLocaion.Substring(0, configLocaion.LastIndexOf("BIN")) + "Config\\SyslogRules";
+            string configLocaion = Path.GetDirectoryName(Application.ExecutablePath);
+            configLocaion = Path.Combine(configLocaion.Substring(0, configLocaion.LastIndexOf("BIN", StringComparison.OrdinalIgnoreCase)), "Config", "SyslogRules");
             sysLogRules = SysLogWorker.LoadRules(configLocaion);
             listViewDevs.Items.AddRange(SysLogWorker.GetDataForTableDevice(sysLogRules));
         }
@@ -119,8 +119,8 @@ namespace PriviRo
             listViewOperation.Items.Clear();
             listViewDevs.Items.Clear();
 
-            string configLocaion = Path.GetDirectoryName(Application.ExecutablePath).ToUpper();
-            configLocaion = configLocaion.Substring(0, configLocaion.LastIndexOf("BIN")) + "Config\\SyslogRules";
+            string configLocaion = Path.GetDirectoryName(Application.ExecutablePath);
+            configLocaion = Path.Combine(configLocaion.Substring(0, configLocaion.LastIndexOf("BIN", StringComparison.OrdinalIgnoreCase)), "Config", "SyslogRules");
             SysLogWorker.UpdateFileRule(configLocaion, sysLogRules);
 
             listViewDevs.Items.AddRange(SysLogWorker.GetDataForTableDevice(sysLogRules));
@@ -528,8 +528,8 @@ namespace PriviRo
             sysLogConfig.Rules.UseCustomLogForRawMessages = Convert.ToInt32(chbUseCustomLogForRawMessages.Checked);
             sysLogConfig.DebugSettings.Debug = Convert.ToInt32(chbDebug.Checked);
             sysLogConfig.DebugSettings.MeasureIntervalMinutes =    Convert.ToInt32(txtIntervalForMeasurement.Text);
-            string configLocaion = Path.GetDirectoryName(Application.ExecutablePath).ToUpper();
-            configLocaion = configLocaion.Substring(0, configLocaion.LastIndexOf("BIN")) + "Config\\LTAuditorSyslogReceiver.json";
+            string configLocaion = Path.GetDirectoryName(Application.ExecutablePath);
+            configLocaion = Path.Combine(configLocaion.Substring(0, configLocaion.LastIndexOf("BIN", StringComparison.OrdinalIgnoreCase)), "Config", "LTAuditorSyslogReceiver.json");
             SysLogWorker.UpdateFileConfig(configLocaion, sysLogConfig);
             MessageBox.Show("Setting data has been saved", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
