@@ -45,7 +45,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SendsOverTcpToPort1468ByDefault()
+		public async Task SendsOverTcpToPort1468ByDefault()
 		{
 			TcpListener listener = new TcpListener(IPAddress.Loopback, 1468);
 			listener.Start();
@@ -55,7 +55,7 @@ namespace Tests
 				using (TcpClient client = listener.AcceptTcpClient())
 				using (StreamReader reader = new StreamReader(client.GetStream(), Encoding.ASCII))
 					Assert.Equal("<30>tcp<30>tcp", reader.ReadToEnd());
-				Assert.Contains("Port = 514 ConnectionType= 1", sent.Result);
+				Assert.Contains("Port = 514 ConnectionType= 1", await sent);
 			}
 			finally
 			{
