@@ -71,11 +71,12 @@ namespace Tests
 			Assert.False(SysLogWorker.DetectJSON("[1, 2]"));
 
 			Dictionary<string, string> fields = new Dictionary<string, string>();
-			SysLogWorker.ParseJson(JObject.Parse(json), fields, "");
+			JObject jObject = JObject.Parse(json);
+			SysLogWorker.ParseJson(jObject, fields, "");
 
 			Assert.Equal("jdoe", fields["user.name"]);
 			Assert.Equal("b", fields["list[1]"]);
-			Assert.All(fields, pair => Assert.Equal(pair.Value, (string)JObject.Parse(json).SelectToken(pair.Key)));
+			Assert.All(fields, pair => Assert.Equal(pair.Value, (string)jObject.SelectToken(pair.Key)));
 		}
 
 		class DropTarget : ucLogField

@@ -16,6 +16,7 @@ namespace Tests
 	static class Harness
 	{
 		public static readonly string Root = FindRoot();
+		public static readonly string Sender = Path.Combine(Root, "Bin", "SyslogTest3.exe");
 
 		static string FindRoot()
 		{

@@ -10,8 +10,6 @@ namespace Tests
 	// The built receiver under mono-service, fed by the built sender on loopback.
 	public class ReceiverTests
 	{
-		static readonly string Sender = Path.Combine(Harness.Root, "Bin", "SyslogTest3.exe");
-
 		static SysLogConfig Config(int connectionType, int port)
 		{
 			SysLogConfig config = Harness.ShippedConfig();
@@ -26,7 +24,7 @@ namespace Tests
 		{
 			using (ReceiverHost host = new ReceiverHost(Config(0, 15514)))
 			{
-				Harness.RunMono(Sender, "Port=15514", "Message=<30>udp hello", "Counter=3");
+				Harness.RunMono(Harness.Sender, "Port=15514", "Message=<30>udp hello", "Counter=3");
 				List<EventLogEntry> entries = Harness.WaitForEntries("LTAuditor", e => e.Count >= 3);
 				Assert.Equal(3, entries.Count);
 				Assert.All(entries, e => Assert.Equal(1000, e.InstanceId));
@@ -40,7 +38,7 @@ namespace Tests
 		{
 			using (ReceiverHost host = new ReceiverHost(Config(1, 15468)))
 			{
-				Harness.RunMono(Sender, "ConnectionType=1", "Port=15468", "Message=<30>tcp hello", "Counter=1");
+				Harness.RunMono(Harness.Sender, "ConnectionType=1", "Port=15468", "Message=<30>tcp hello", "Counter=1");
 				Assert.Equal("<30>tcp hello", Harness.WaitForEntries("LTAuditor", e => e.Count >= 1).Single().Message.Trim());
 				Assert.True(host.Stop(), "the receiver did not stop on SIGTERM");
 			}
@@ -55,7 +53,7 @@ namespace Tests
 			config.Rules.CustomeEventLogSource = "LTRules";
 			using (ReceiverHost host = new ReceiverHost(config, SampleRules.Delimiter("127.0.0.1"), SampleRules.Json("127.0.0.2")))
 			{
-				Harness.RunMono(Sender, "Port=15515", "Message=" + SampleRules.DelimiterMessage, "Counter=1");
+				Harness.RunMono(Harness.Sender, "Port=15515", "Message=" + SampleRules.DelimiterMessage, "Counter=1");
 				EventLogEntry entry = Harness.WaitForEntries("LTRules", e => e.Count >= 1).Single();
 				Assert.Equal(3001, entry.InstanceId);
 				Assert.Equal("jdoe", SampleRules.Line(entry.ReplacementStrings[0], "User"));
@@ -71,7 +69,7 @@ namespace Tests
 				config.Messages.DefaultId = 1200;
 				host.WriteConfig(config);
 				Assert.True(host.WaitForListening(2), "the receiver did not restart");
-				Harness.RunMono(Sender, "Port=15516", "Message=after", "Counter=1");
+				Harness.RunMono(Harness.Sender, "Port=15516", "Message=after", "Counter=1");
 				Assert.Equal(1200, Harness.WaitForEntries("LTAuditor", e => e.Count >= 1).Single().InstanceId);
 			}
 		}
@@ -84,7 +82,7 @@ namespace Tests
 			config.DebugSettings.MeasureIntervalMinutes = 1;
 			using (ReceiverHost host = new ReceiverHost(config))
 			{
-				Harness.RunMono(Sender, "Port=15517", "Message=counted", "Counter=4");
+				Harness.RunMono(Harness.Sender, "Port=15517", "Message=counted", "Counter=4");
 				List<string> figures = Harness.WaitForEntries("Application", e => e.Count(x => x.InstanceId == 6730) >= 2, 90)
 					.Where(x => x.InstanceId == 6730).Select(x => x.Message).ToList();
 				Assert.Contains(figures, m => m.StartsWith("Total Received: 4 "));

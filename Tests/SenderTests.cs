@@ -10,14 +10,12 @@ namespace Tests
 	// The built sender against listeners of the tests' own on loopback.
 	public class SenderTests
 	{
-		static readonly string Sender = Path.Combine(Harness.Root, "Bin", "SyslogTest3.exe");
-
 		static string[] ReceiveUdp(int port, int count, params string[] args)
 		{
 			using (UdpClient listener = new UdpClient(new IPEndPoint(IPAddress.Loopback, port)))
 			{
 				listener.Client.ReceiveTimeout = 20000;
-				Harness.RunMono(Sender, args);
+				Harness.RunMono(Harness.Sender, args);
 				string[] received = new string[count];
 				IPEndPoint from = null;
 				for (int i = 0; i < count; i++)
@@ -51,7 +49,7 @@ namespace Tests
 			listener.Start();
 			try
 			{
-				Task<string> sent = Task.Run(() => Harness.RunMono(Sender, "ConnectionType=1", "Message=<30>tcp", "Counter=2"));
+				Task<string> sent = Task.Run(() => Harness.RunMono(Harness.Sender, "ConnectionType=1", "Message=<30>tcp", "Counter=2"));
 				using (TcpClient client = listener.AcceptTcpClient())
 				using (StreamReader reader = new StreamReader(client.GetStream(), Encoding.ASCII))
 					Assert.Equal("<30>tcp<30>tcp", reader.ReadToEnd());
@@ -66,7 +64,7 @@ namespace Tests
 		[Fact]
 		public void HelpDescribesTheArguments()
 		{
-			Assert.Contains("ConnectionType=0 for UDP or 1 for TCP", Harness.RunMono(Sender, "/?"));
+			Assert.Contains("ConnectionType=0 for UDP or 1 for TCP", Harness.RunMono(Harness.Sender, "/?"));
 		}
 	}
 }
