@@ -102,6 +102,7 @@ namespace Tests
 	{
 		public readonly string Folder;
 		readonly string mLockFile;
+		SysLogConfig mConfig;
 		int mPid;
 
 		public ReceiverHost(SysLogConfig config, params SysLogRule[] rules)
@@ -127,12 +128,29 @@ namespace Tests
 
 		public void WriteConfig(SysLogConfig config)
 		{
+			mConfig = config;
 			File.WriteAllText(Path.Combine(Folder, "Config", "LTAuditorSyslogReceiver.json"), JsonConvert.SerializeObject(config, Formatting.Indented));
 		}
 
+		// The listening entry is written before the listener thread binds its socket: wait for the bind too.
 		public bool WaitForListening(int times)
 		{
-			return Harness.WaitForEntries("Application", e => e.Count(x => x.Message.Contains("listening on port")) >= times).Count(x => x.Message.Contains("listening on port")) >= times;
+			if (Harness.WaitForEntries("Application", e => e.Count(x => x.Message.Contains("listening on port")) >= times).Count(x => x.Message.Contains("listening on port")) < times)
+				return false;
+			Stopwatch watch = Stopwatch.StartNew();
+			while (!PortBound() && watch.Elapsed.TotalSeconds < 20)
+				Thread.Sleep(100);
+			return PortBound();
+		}
+
+		bool PortBound()
+		{
+			bool udp = mConfig.Connection.ConnectionType == 0;
+			string port = ":" + (udp ? mConfig.Connection.UdpPort : mConfig.Connection.TcpPort).ToString("X4");
+			// the columns of /proc/net/udp and /proc/net/tcp: sl local_address rem_address st ...; 0A is a TCP listener
+			return File.ReadAllLines(udp ? "/proc/net/udp" : "/proc/net/tcp").Skip(1)
+				.Select(line => line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+				.Any(columns => columns[1].EndsWith(port) && (udp || columns[3] == "0A"));
 		}
 
 		public bool Running { get { return Directory.Exists("/proc/" + mPid); } }
