@@ -64,15 +64,22 @@ namespace Tests
 			}
 		}
 
-		public static List<EventLogEntry> WaitForEntries(string log, Func<List<EventLogEntry>, bool> done, int seconds = 20)
+		public static bool WaitUntil(Func<bool> done, int seconds = 20)
 		{
 			Stopwatch watch = Stopwatch.StartNew();
-			List<EventLogEntry> entries = Entries(log);
-			while (!done(entries) && watch.Elapsed.TotalSeconds < seconds)
+			while (!done())
 			{
+				if (watch.Elapsed.TotalSeconds >= seconds)
+					return false;
 				Thread.Sleep(200);
-				entries = Entries(log);
 			}
+			return true;
+		}
+
+		public static List<EventLogEntry> WaitForEntries(string log, Func<List<EventLogEntry>, bool> done, int seconds = 20)
+		{
+			List<EventLogEntry> entries = null;
+			WaitUntil(() => done(entries = Entries(log)), seconds);
 			return entries;
 		}
 
@@ -135,12 +142,8 @@ namespace Tests
 		// The listening entry is written before the listener thread binds its socket: wait for the bind too.
 		public bool WaitForListening(int times)
 		{
-			if (Harness.WaitForEntries("Application", e => e.Count(x => x.Message.Contains("listening on port")) >= times).Count(x => x.Message.Contains("listening on port")) < times)
-				return false;
-			Stopwatch watch = Stopwatch.StartNew();
-			while (!PortBound() && watch.Elapsed.TotalSeconds < 20)
-				Thread.Sleep(100);
-			return PortBound();
+			return Harness.WaitUntil(() => Harness.Entries("Application").Count(x => x.Message.Contains("listening on port")) >= times)
+				&& Harness.WaitUntil(PortBound);
 		}
 
 		bool PortBound()
@@ -159,10 +162,7 @@ namespace Tests
 		public bool Stop()
 		{
 			Process.Start("kill", "-TERM " + mPid).WaitForExit();
-			Stopwatch watch = Stopwatch.StartNew();
-			while (Running && watch.Elapsed.TotalSeconds < 20)
-				Thread.Sleep(100);
-			return !Running;
+			return Harness.WaitUntil(() => !Running);
 		}
 
 		public void Dispose()

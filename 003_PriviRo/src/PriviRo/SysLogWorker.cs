@@ -40,8 +40,9 @@ namespace PriviRo
 			List<string> fileNames = new List<string>();
 			foreach (SysLogRule rule in sysLogRules.Rules)
 			{
-				fileNames.Add(rule.Name + ".json");
-				File.WriteAllText(Path.Combine(folder, rule.Name + ".json"), JsonConvert.SerializeObject(rule, Formatting.Indented));
+				string fileName = rule.Name + ".json";
+				fileNames.Add(fileName);
+				File.WriteAllText(Path.Combine(folder, fileName), JsonConvert.SerializeObject(rule, Formatting.Indented));
 			}
 			foreach (string fileName in Directory.GetFiles(folder))
 			{
