@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
+using System.Text;
 using EvveVio;
 using Xunit;
 
@@ -40,6 +42,23 @@ namespace Tests
 			{
 				Harness.RunMono(Harness.Sender, "ConnectionType=1", "Port=15468", "Message=<30>tcp hello", "Counter=1");
 				Assert.Equal("<30>tcp hello", Harness.WaitForEntries("LTAuditor", e => e.Count >= 1).Single().Message.Trim());
+				Assert.True(host.Stop(), "the receiver did not stop on SIGTERM");
+			}
+		}
+
+		[Fact]
+		public void RecordsTcpLinesInOrderAndStopsWhileASenderStaysConnected()
+		{
+			SysLogConfig config = Config(1, 15469);
+			config.Processor.ProcessorThreads = 1;
+			using (ReceiverHost host = new ReceiverHost(config))
+			using (TcpClient client = new TcpClient("127.0.0.1", 15469))
+			{
+				List<string> lines = Enumerable.Range(1, 20).Select(i => "<30>line " + i).ToList();
+				lines.Add("<30>long " + new string('x', 1500));
+				byte[] data = Encoding.ASCII.GetBytes(string.Join("\n", lines) + "\n");
+				client.GetStream().Write(data, 0, data.Length);
+				Assert.Equal(lines, Harness.WaitForEntries("LTAuditor", e => e.Count >= lines.Count).Select(e => e.Message.Trim()));
 				Assert.True(host.Stop(), "the receiver did not stop on SIGTERM");
 			}
 		}

@@ -10,7 +10,7 @@ namespace Tests
 	// Rules in the shape of the rule files, for the messages these tests send.
 	static class SampleRules
 	{
-		public const string DelimiterMessage = "<30>2020-01-02T12:51:50-05:00 NAS-2 audit_protocol[74714]: jdoe|11112|Data|2|127.0.0.9:445|NFS|WRITE|SUCCESS|size=42|FILE|/ifs/data/a.txt";
+		public const string DelimiterMessage = "<30>2020-01-02T12:51:50-05:00 NAS-2 audit_protocol[74714]: jdoe|11112|Data|2|127.0.0.9:445|NFS|WRITE|SUCCESS|size=42|FILE|/ifs/data/a.txt|result=ok";
 		public const string JsonMessage = "<14>NAS-2 app: {\"user\":{\"name\":\"jdoe\",\"domain\":\"CORP\"},\"src\":\"127.0.0.9:5000\",\"ts\":\"1577836800\",\"act\":\"login\",\"host\":\"nas-json\",\"proc\":\"authd\",\"path\":\"/ifs/data/b.txt\"}";
 
 		public static SysLogField Off() { return new SysLogField(); }
@@ -33,6 +33,7 @@ namespace Tests
 			write.Domain = new SysLogField() { Active = 1, Custom = "CORP" };
 			write.Value1 = new SysLogField() { Active = 1, KeyValueFlag = 1, Key = "size=" };
 			write.Object1 = new SysLogField() { Active = 1, Position = 10, ApplyRegex = 1, RegExExpression = "^/ifs" };
+			write.UDF1 = new SysLogField() { Active = 1, KeyValueFlag = 1, Key = "result=" };
 			return new SysLogRule() { SourceIP = sourceIp, Name = "NAS", DefaultDelimiter = " ", MessageStartPosition = 4,
 				DateField = At(0), HostNameField = At(1), ProcessNameField = At(2), MessageField = At(3), OperationCategory = "File",
 				Preprocess = new SysLogPreprocess(), Default = new SysLogDefault() { Active = 1, EventID = 3000, EventName = "Default" },
@@ -130,9 +131,11 @@ namespace Tests
 
 			record.LogEvent(SampleRules.DelimiterMessage, "127.0.0.5:5140");
 			record.LogEvent(SampleRules.DelimiterMessage.Replace("WRITE", "READ"), "127.0.0.5:5140");
+			// the process name also begins the host name
+			record.LogEvent(SampleRules.DelimiterMessage.Replace("NAS-2 audit_protocol[74714]:", "audit_protocol1 audit_protocol"), "127.0.0.5:5140");
 
 			List<EventLogEntry> entries = Harness.Entries("LTRules");
-			Assert.Equal(new long[] { 3001, 3002 }, entries.Select(e => e.InstanceId));
+			Assert.Equal(new long[] { 3001, 3002, 3001 }, entries.Select(e => e.InstanceId));
 			Assert.Empty(Harness.Entries("LTAuditor"));
 			string text = entries[0].ReplacementStrings[0];
 			Assert.Equal("3001", SampleRules.Line(text, "SysLog Data"));
@@ -145,9 +148,12 @@ namespace Tests
 			Assert.Equal("NFS", SampleRules.Line(text, "Class1"));
 			Assert.Equal("CORP", SampleRules.Line(text, "User Domain"));
 			Assert.Equal("42", SampleRules.Line(text, "Value1"));
+			Assert.Equal("ok", SampleRules.Line(text, "UDF1"));
 			Assert.Equal("/data/a.txt", SampleRules.Line(text, "Object1"));
 			Assert.Equal("File", SampleRules.Line(text, "Category"));
 			Assert.Null(SampleRules.Line(text, "Value2"));
+			Assert.Equal("audit_protocol1", SampleRules.Line(entries[2].ReplacementStrings[0], "Host Name"));
+			Assert.Equal("jdoe", SampleRules.Line(entries[2].ReplacementStrings[0], "User"));
 		}
 
 		[Fact]

@@ -39,7 +39,7 @@ namespace LTAuditorSyslogReceiver
             public static void StartListening()
             {
                 // Establish the local endpoint for the socket.
-                IPAddress ipAddress = Dns.GetHostEntry(Dns.GetHostName()).AddressList[1];
+                IPAddress ipAddress = Array.Find(Dns.GetHostEntry(Dns.GetHostName()).AddressList, a => a.AddressFamily == AddressFamily.InterNetwork) ?? IPAddress.Loopback;
                 IPEndPoint localEndPoint = new IPEndPoint(ipAddress, 1468);
                 Console.WriteLine(ipAddress.ToString());
 
@@ -135,6 +135,12 @@ namespace LTAuditorSyslogReceiver
                         new AsyncCallback(ReadCallback), state);
                     }
                 }
+                else
+                {
+                    // The client closed the connection.
+                    handler.Shutdown(SocketShutdown.Both);
+                    handler.Close();
+                }
             }
 
             private static void Send(Socket handler, String data)
@@ -161,6 +167,7 @@ namespace LTAuditorSyslogReceiver
                 catch (Exception e)
                 {
                     Console.WriteLine(e.ToString());
+                    ((Socket)ar.AsyncState).Close();
                 }
             }
         }

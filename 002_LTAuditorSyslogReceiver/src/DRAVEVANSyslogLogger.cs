@@ -27,7 +27,7 @@ namespace LTAuditorSyslogReceiver
         private ReadConfig udoDRAVEVANConfig;
         public DateTime _LastWritten = DateTime.Now;
 
-        private ConcurrentStack<qObject> evtQueue = new ConcurrentStack<qObject>();
+        private ConcurrentQueue<qObject> evtQueue = new ConcurrentQueue<qObject>();
         private AutoResetEvent logEvent = new AutoResetEvent(false);
         private RecordEvent udoRecordEvent = new RecordEvent();
 
@@ -74,7 +74,7 @@ namespace LTAuditorSyslogReceiver
             this.eventLog.Close();
             udoRecordEvent.Close();
            
-            evtQueue.Clear();
+            evtQueue = new ConcurrentQueue<qObject>();
             
         }
         public Boolean Push(string evtData, string SourceAddress)
@@ -84,7 +84,7 @@ namespace LTAuditorSyslogReceiver
                 qObject qo = new qObject();
                 qo.logMessage = evtData;
                 qo.sourceAddress = SourceAddress;
-                evtQueue.Push(qo);
+                evtQueue.Enqueue(qo);
                 this.logEvent.Set();                
                 return true;
             }
@@ -94,9 +94,8 @@ namespace LTAuditorSyslogReceiver
         }
         public long Count()
         {
-            long tempCounter = IntervalCount;
+            long tempCounter = Interlocked.Exchange(ref IntervalCount, 0);
 
-            IntervalCount = 0;
             return tempCounter;
         }
         protected void LoggerThread()
@@ -112,10 +111,10 @@ namespace LTAuditorSyslogReceiver
                         if (bStopProcess == true)
                             break;
                         qObject qo;
-                        if (evtQueue.TryPop(out qo))
+                        if (evtQueue.TryDequeue(out qo))
                         {
                             udoRecordEvent.LogEvent(qo.logMessage, qo.sourceAddress);
-                            IntervalCount++;
+                            Interlocked.Increment(ref IntervalCount);
                         }                                                      
                     }  
                 }

@@ -195,6 +195,9 @@ namespace LTAuditorSyslogReceiver
                     client.Close();
                 eventLog.WriteEntry(ex.ToString(), EventLogEntryType.Error, 6729);
             }
+            // A sender that keeps its connection open holds the receiver thread in ReadLine: close it
+            if (connectedTcpClient != null)
+                connectedTcpClient.Close();
 
         }
         public string GetLocalIPAddress()
@@ -229,14 +232,14 @@ namespace LTAuditorSyslogReceiver
                     
                     if (bStopProcess == true)
                         break;
-                    msgReceivedCounter++;
+                    Interlocked.Increment(ref msgReceivedCounter);
                     string data = Encoding.ASCII.GetString(bytes, 0, bytes.Length);
                   
                     if ((udoDRAVEVANConfig.LTConfig.Processor.ProcessorThreads == 0) || 
                         (mLoggerThreads[ThreadCounter++].Push(data, endpoint.ToString()) == false))
                         {
                             udoRecordEvent.LogEvent(data, endpoint.ToString());
-                            msgLoggedDirectlty++;
+                            Interlocked.Increment(ref msgLoggedDirectlty);
                         }
                     if (ThreadCounter >= udoDRAVEVANConfig.LTConfig.Processor.ProcessorThreads)
                         ThreadCounter = 0;
@@ -265,31 +268,27 @@ namespace LTAuditorSyslogReceiver
                
                 _ListenerTCP = new TcpListener(IPAddress.Parse(GetLocalIPAddress()), udoDRAVEVANConfig.LTConfig.Connection.TcpPort);             
                 _ListenerTCP.Start();
-                Byte[] bytes = new Byte[1024];
                 if (udoDRAVEVANConfig.LTConfig.DebugSettings.Debug == 1)
                     eventLog.WriteEntry("Started TCP Receiver Thread", EventLogEntryType.Information, 6729);
                 int ThreadCounter = 0;
                 while (bStopProcess == false)
                 {
                     using (connectedTcpClient = _ListenerTCP.AcceptTcpClient())
-                    using (NetworkStream stream = connectedTcpClient.GetStream())
+                    using (StreamReader reader = new StreamReader(connectedTcpClient.GetStream(), Encoding.ASCII))
                     {
                         if (bStopProcess == true)
                             break;
 
-                        int length;
-                        while ((length = stream.Read(bytes, 0, bytes.Length)) != 0)
+                        // One message a line: the sender ends each message with a newline
+                        string sData;
+                        while ((sData = reader.ReadLine()) != null)
                         {
-                            byte[] incommingData = new byte[length];
-                            Array.Copy(bytes, 0, incommingData, 0, length);
-                            string sData = Encoding.ASCII.GetString(incommingData);
-                            
-                            msgReceivedCounter++;
+                            Interlocked.Increment(ref msgReceivedCounter);
                             if ((udoDRAVEVANConfig.LTConfig.Processor.ProcessorThreads == 0) || 
                                 (mLoggerThreads[ThreadCounter++].Push(sData, connectedTcpClient.Client.RemoteEndPoint.ToString()) == false))
                             {
                                 udoRecordEvent.LogEvent(sData, connectedTcpClient.Client.RemoteEndPoint.ToString());
-                                msgLoggedDirectlty++;
+                                Interlocked.Increment(ref msgLoggedDirectlty);
                             }
 
                             if (ThreadCounter >= udoDRAVEVANConfig.LTConfig.Processor.ProcessorThreads)
@@ -327,8 +326,7 @@ namespace LTAuditorSyslogReceiver
         {
             if (msgReceivedCounter == 0)
                 return;
-            double tempCount = msgReceivedCounter;
-            msgReceivedCounter = 0;
+            double tempCount = Interlocked.Exchange(ref msgReceivedCounter, 0);
             double sCount = (udoDRAVEVANConfig.LTConfig.DebugSettings.MeasureIntervalMinutes * 60);
             double pspCount = tempCount / sCount;
 
@@ -342,12 +340,12 @@ namespace LTAuditorSyslogReceiver
             {
                 tempCount = tempCount + mLoggerThreads[i].Count();                
             }
-            tempCount = tempCount + msgLoggedDirectlty;
+            long loggedDirectly = Interlocked.Exchange(ref msgLoggedDirectlty, 0);
+            tempCount = tempCount + loggedDirectly;
             pspCount = tempCount / sCount;
             sMsg = "Total Recorded: " + tempCount.ToString() + " Total Messages Recorded / Second " +
-                pspCount.ToString() + " MessagesLoggedDirectlty: " + msgLoggedDirectlty.ToString();
+                pspCount.ToString() + " MessagesLoggedDirectlty: " + loggedDirectly.ToString();
             eventLog.WriteEntry(sMsg, EventLogEntryType.Information, 6730);
-            msgLoggedDirectlty = 0;
         }
         private void OnChanged(object source, FileSystemEventArgs e)
         {

@@ -79,6 +79,7 @@ namespace LTAuditorSyslogReceiver
         public void Close()
         {
             targetLog.Close();
+            customLog.Close();
             messageLog.Close();
             mExcludeList.Clear();
             loggingActive = false;
@@ -99,6 +100,10 @@ namespace LTAuditorSyslogReceiver
                     if (p2 != -1)
                     {
                         temp = message.Substring(p1, p2 - p1);
+                    }
+                    else
+                    {
+                        temp = message.Substring(p1);
                     }
                 }
             }
@@ -562,7 +567,8 @@ namespace LTAuditorSyslogReceiver
                 string eventSourceName = GetHostValue(SenderIPAddress, pudoBaseRule.HostNameField, strParts);
                 string processName = GetProcessValue(pudoBaseRule.ProcessNameField, strParts);
 
-                string InputLine = inputMessage.Substring(inputMessage.IndexOf(strParts[pudoBaseRule.MessageField.Position - 1]) + strParts[pudoBaseRule.MessageField.Position - 1].Length);
+                // The body follows the parts before the message field and the delimiters between them
+                string InputLine = inputMessage.Substring(String.Join(" ", strParts, 0, pudoBaseRule.MessageField.Position).Length);
                 string[] strBodyParts = InputLine.Split(pudoOperationRule.BodyDelimiter.ToCharArray());
 
                 if (strBodyParts.Length == 1)

@@ -50,7 +50,7 @@ namespace LTAuditorSyslogReceiver
                         oSysLogRule.ConvertNullField();
 
                         // Add the SysLogRule to the Dictionaru Object
-                        udoSyslogRules.Add(oSysLogRule.SourceIP, oSysLogRule);
+                        udoSyslogRules[oSysLogRule.SourceIP] = oSysLogRule;
                     }
 
                     // Log the Rules if DRAVEVANConfig.DebugSettings.Debug = 1
