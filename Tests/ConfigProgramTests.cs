@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -11,9 +12,71 @@ using Xunit;
 
 namespace Tests
 {
+	// The built config program on a copied tree, on the display that xvfb-run gives, worked with xdotool as a user works it.
+	sealed class ConfigProgramHost : IDisposable
+	{
+		public readonly string Folder;
+		readonly Process mProcess;
+		readonly string mWindow;
+
+		public ConfigProgramHost(SysLogConfig config)
+		{
+			Folder = Harness.NewTree(config);
+			ProcessStartInfo info = new ProcessStartInfo("mono", "Bin/PriviRo.exe");
+			info.WorkingDirectory = Folder;
+			info.UseShellExecute = false;
+			mProcess = Process.Start(info);
+			mWindow = XDoTool("search --sync --onlyvisible --name \"LT Auditor\"").Split('\n')[0];
+		}
+
+		// A click at a point of the main window, as the Designer lays it out.
+		public void Click(int x, int y) { XDoTool("mousemove --window " + mWindow + " " + x + " " + y + " click 1"); }
+		public void Type(string keys) { XDoTool("type " + keys); }
+		public void Key(string key) { XDoTool("key " + key); }
+
+		static string XDoTool(string args)
+		{
+			ProcessStartInfo info = new ProcessStartInfo("xdotool", args);
+			info.UseShellExecute = false;
+			info.RedirectStandardOutput = true;
+			using (Process process = Process.Start(info))
+			{
+				string output = process.StandardOutput.ReadToEnd();
+				Assert.True(process.WaitForExit(60000), "xdotool " + args + " did not end");
+				return output.Trim();
+			}
+		}
+
+		public void Dispose()
+		{
+			if (!mProcess.HasExited)
+				mProcess.Kill();
+		}
+	}
+
 	// The config program's own classes; the forms run on the display that xvfb-run gives.
 	public class ConfigProgramTests
 	{
+		[Fact]
+		public void SavesTheSettingsItShows()
+		{
+			SysLogConfig config = Harness.ShippedConfig();
+			config.Connection.ConnectionType = 1;
+			using (ConfigProgramHost host = new ConfigProgramHost(config))
+			{
+				string file = Path.Combine(host.Folder, "Config", "LTAuditorSyslogReceiver.json");
+				host.Click(674, 146);	// "Log messages with custom Event Ids based on content"
+				host.Click(900, 200);	// the EventID cell of the new row, its Contains cell left empty
+				host.Type("2001");
+				host.Key("Tab");
+				host.Click(597, 520);	// Save
+				Assert.True(Harness.WaitUntil(() => File.ReadAllText(file).Contains("2001")), "the settings were not saved");
+				SysLogConfig saved = JsonConvert.DeserializeObject<SysLogConfig>(File.ReadAllText(file));
+				Assert.Equal(new[] { 1, 514, 1468 }, new[] { saved.Connection.ConnectionType, saved.Connection.UdpPort, saved.Connection.TcpPort });
+				Assert.Equal(new object[] { "", 2001, 0 }, new object[] { saved.Messages.MessageTypes.Single().Contains, saved.Messages.MessageTypes.Single().Id, saved.Messages.DefaultId });
+			}
+		}
+
 		[Fact]
 		public void SettingsAreWrittenInTheShapeTheyAreReadIn()
 		{
@@ -77,6 +140,24 @@ namespace Tests
 			Assert.Equal("jdoe", fields["user.name"]);
 			Assert.Equal("b", fields["list[1]"]);
 			Assert.All(fields, pair => Assert.Equal(pair.Value, (string)jObject.SelectToken(pair.Key)));
+		}
+
+		[Fact]
+		public void DeviceSampleParsesWithAnOffsetThatIsNoNumber()
+		{
+			using (EditDevice device = new EditDevice(new SysLogRules()))
+			{
+				device.Show();
+				device.Controls.Find("txtEvent", true).Single().Text = "<30>a b c";
+				device.Controls.Find("txtDelimiterDef", true).Single().Text = " ";
+				ListView items = (ListView)device.Controls.Find("listViewDefSettings", true).Single();
+				foreach (string offset in new[] { "4", "99999999999", "4x" })	// the key filter lets a pasted text through
+				{
+					device.Controls.Find("txtOffset", true).Single().Text = offset;
+					((Button)device.Controls.Find("btnParseDef", true).Single()).PerformClick();
+					Assert.Equal(offset == "4" ? new[] { "a", "b", "c" } : new[] { "<30>a", "b", "c" }, items.Items.Cast<ListViewItem>().Select(i => i.Text));
+				}
+			}
 		}
 
 		class DropTarget : ucLogField

@@ -83,6 +83,19 @@ namespace Tests
 			return entries;
 		}
 
+		// A folder laid out as the programs run: a copy of the built Bin beside a Config with these settings.
+		public static string NewTree(SysLogConfig config)
+		{
+			string folder = NewFolder();
+			string bin = Path.Combine(folder, "Bin");
+			Directory.CreateDirectory(bin);
+			foreach (string file in Directory.GetFiles(Path.Combine(Root, "Bin")))
+				File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
+			Directory.CreateDirectory(Path.Combine(folder, "Config", "SyslogRules"));
+			File.WriteAllText(Path.Combine(folder, "Config", "LTAuditorSyslogReceiver.json"), JsonConvert.SerializeObject(config, Formatting.Indented));
+			return folder;
+		}
+
 		public static SysLogConfig ShippedConfig()
 		{
 			return JsonConvert.DeserializeObject<SysLogConfig>(File.ReadAllText(Path.Combine(Root, "Config", "LTAuditorSyslogReceiver.json")));
@@ -114,19 +127,14 @@ namespace Tests
 
 		public ReceiverHost(SysLogConfig config, params SysLogRule[] rules)
 		{
-			Folder = Harness.NewFolder();
-			string bin = Path.Combine(Folder, "Bin");
-			Directory.CreateDirectory(bin);
-			foreach (string file in Directory.GetFiles(Path.Combine(Harness.Root, "Bin")))
-				File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
-			Directory.CreateDirectory(Path.Combine(Folder, "Config", "SyslogRules"));
-			WriteConfig(config);
+			Folder = Harness.NewTree(config);
+			mConfig = config;
 			foreach (SysLogRule rule in rules)
 				File.WriteAllText(Path.Combine(Folder, "Config", "SyslogRules", rule.Name + ".json"), JsonConvert.SerializeObject(rule));
 			Harness.UseNewEventLog();
 			mLockFile = Path.Combine(Folder, "receiver.lock");
 			ProcessStartInfo info = new ProcessStartInfo("mono-service", "-l:" + mLockFile + " LTAuditorSyslogReceiver.exe");
-			info.WorkingDirectory = bin;
+			info.WorkingDirectory = Path.Combine(Folder, "Bin");
 			info.UseShellExecute = false;
 			Process.Start(info).WaitForExit();
 			Assert.True(WaitForListening(1), "the receiver did not start listening");
@@ -172,3 +180,4 @@ namespace Tests
 		}
 	}
 }
+

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -61,9 +62,23 @@ namespace PriviRo
 				return;
 			}
 
-			if (txtDeviceName.Text.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || File.Exists(Path.Combine(Application.ExecutablePath, txtDeviceName.Text)))
+			if (txtDeviceName.Text.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || File.Exists(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), txtDeviceName.Text)))
 			{
 				MessageBox.Show("Can't create file with this Device Name!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
+
+			int offset = 0;
+			if (txtOffset.Text.Length > 0 && !int.TryParse(txtOffset.Text, NumberStyles.None, null, out offset))
+			{
+				MessageBox.Show("Offset must be a numeric value", "Info", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				return;
+			}
+
+			//Check if device name is unique
+			if(_sysLogRules.Rules.Where((x, i) => i != _indexDev).Any(x => x.Name.ToLower() == txtDeviceName.Text.ToLower()))
+			{
+				MessageBox.Show("Device Name already exists. Change device name to a unique name!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
 
@@ -84,27 +99,19 @@ namespace PriviRo
 				rule.Preprocess.ConvertToJason = Convert.ToInt32(rbtJson.Checked);
 				rule.ProcessNameField = ucProcessName.GetSysLogField();
 				rule.SourceIP = txtSourceIP.Text;
-				rule.MessageStartPosition = Convert.ToInt32(txtOffset.Text.Length == 0 ? "0" : txtOffset.Text);
+				rule.MessageStartPosition = offset;
 
 			}
 			else
 			{
 				//Add
-					//Check if device name is unique
-					if(_sysLogRules.Rules.Any(x => x.Name.ToLower() == txtDeviceName.Text.ToLower()))
-					{
-						MessageBox.Show("Device Name already exists. Change device name to a unique name!", "Info", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-						return;
-					}
-
-				
 				_sysLogRules.Rules.Add(new SysLogRule() { DateField = ucDateTime.GetSysLogField(),
 					Default = new SysLogDefault() { Active = Convert.ToInt32(chbDefActive.Checked),
 					EventID = txtDefaultID.Text.Length > 0 ? Convert.ToInt32(txtDefaultID.Text) : 0, EventName = "Default" }, 
 					DefaultDelimiter = txtDelimiterDef.Text, HostNameField = ucHostName.GetSysLogField(), 
 					MessageField = ucMessage.GetSysLogField(), Name = txtDeviceName.Text, OperationCategory = txtOperationCat.Text,
 					Preprocess = new SysLogPreprocess() { ConvertToJason = Convert.ToInt32(rbtJson.Checked) },
-					ProcessNameField = ucProcessName.GetSysLogField(), SourceIP = txtSourceIP.Text, MessageStartPosition =  Convert.ToInt32(txtOffset.Text.Length == 0 ? "0" : txtOffset.Text) });
+					ProcessNameField = ucProcessName.GetSysLogField(), SourceIP = txtSourceIP.Text, MessageStartPosition = offset });
 			}
 
 			DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -173,9 +180,10 @@ namespace PriviRo
 				}
 
 				string strMessage = txtEvent.Text;
-				if(!string.IsNullOrEmpty(txtOffset.Text) && Convert.ToInt32(txtOffset.Text) < strMessage.Length)
+				int offset;
+				if(int.TryParse(txtOffset.Text, NumberStyles.None, null, out offset) && offset < strMessage.Length)
 				{
-					strMessage = strMessage.Substring(Convert.ToInt32(txtOffset.Text));
+					strMessage = strMessage.Substring(offset);
 				}
 
 				foreach (string s in strMessage.Split(txtDelimiterDef.Text.ToCharArray()))
@@ -197,6 +205,7 @@ namespace PriviRo
 			frmBox.sysLogConfig = sysLogConfig;
 			frmBox.ShowDialog();
 			txtEvent.Text = frmBox.EventMessage; 
+			frmBox.Dispose();
 		}
 
 		private void txtOffset_KeyPress(object sender, KeyPressEventArgs e)

@@ -25,7 +25,7 @@ namespace PriviRo
             if (!File.Exists(curLocation))
             {
                 MessageBox.Show("LTAuditorSyslogReceiver.json files does not exist", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
+                Environment.Exit(1);
             }
             sysLogConfig = SysLogWorker.LoadConfig(curLocation);
             if (sysLogConfig.Rules.UseRuleFile == 1)
@@ -414,7 +414,7 @@ namespace PriviRo
 
         private void btnEditOper_Click(object sender, EventArgs e)
         {
-            if (listViewOperations.SelectedItems.Count == 0)
+            if (listViewOperations.SelectedItems.Count == 0 || listViewDevs.SelectedItems.Count == 0)
             {
                 MessageBox.Show("You should select an operation", "Info", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -430,7 +430,7 @@ namespace PriviRo
 
         private void btnDelOper_Click(object sender, EventArgs e)
         {
-            if (listViewOperations.SelectedItems.Count == 0)
+            if (listViewOperations.SelectedItems.Count == 0 || listViewDevs.SelectedItems.Count == 0)
             {
                 MessageBox.Show("You should select an operation", "Info", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -520,7 +520,7 @@ namespace PriviRo
             {
                 if (dtRow.Cells[1].Value != null)
                     sysLogConfig.Messages.MessageTypes.Add(new MessageType()
-                    { Contains = dtRow.Cells[0].Value.ToString(), Id = Convert.ToInt32(dtRow.Cells[1].Value.ToString()) });
+                    { Contains = Convert.ToString(dtRow.Cells[0].Value), Id = Convert.ToInt32(dtRow.Cells[1].Value.ToString()) });
             }
             sysLogConfig.Rules.CustomEventLog = txtCustomEventLog.Text;
             sysLogConfig.Rules.CustomeEventLogSource = txtCustomeEventLogSource.Text;
@@ -553,12 +553,17 @@ namespace PriviRo
 
         private void rbtUDP_CheckedChanged(object sender, EventArgs e)
         {
+            // The button being unchecked leaves the port box to the one being checked
+            if (!rbtUDP.Checked)
+                return;
             txtPort.Text = sysLogConfig.Connection.UdpPort.ToString();
             this.sysLogConfig.Connection.ConnectionType = 0;
         }
 
         private void rbtTCP_CheckedChanged(object sender, EventArgs e)
         {
+            if (!rbtTCP.Checked)
+                return;
             txtPort.Text = sysLogConfig.Connection.TcpPort.ToString();
             this.sysLogConfig.Connection.ConnectionType = 1;
         }
@@ -620,6 +625,8 @@ namespace PriviRo
         {
             
             int val=0;
+            if (txtDefaultId.Text.Length == 0)
+                return;
             if (!int.TryParse(txtDefaultId.Text, out val) || val > 65535)
             {
                 MessageBox.Show("EventID must be a numeric value < 65535", "Info", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -239,6 +239,7 @@ namespace PriviRo
             searchEventBox.sysLogConfig = msysLogConfig;
             searchEventBox.ShowDialog();
             txtEvent.Text = searchEventBox.EventMessage;
+            searchEventBox.Dispose();
         }
 
         private void listViewOperations_DrawItem(object sender, DrawListViewItemEventArgs e)
