@@ -40,8 +40,10 @@ namespace Tests
 		{
 			using (ReceiverHost host = new ReceiverHost(Config(1, 15468)))
 			{
-				Harness.RunMono(Harness.Sender, "ConnectionType=1", "Port=15468", "Message=<30>tcp hello", "Counter=1");
-				Assert.Equal("<30>tcp hello", Harness.WaitForEntries("LTAuditor", e => e.Count >= 1).Single().Message.Trim());
+				Harness.RunMono(Harness.Sender, "ConnectionType=1", "Port=15468", "Message=<30>tcp hello", "Counter=3");
+				List<EventLogEntry> entries = Harness.WaitForEntries("LTAuditor", e => e.Count >= 3);
+				Assert.Equal(3, entries.Count);
+				Assert.All(entries, e => Assert.Equal("<30>tcp hello", e.Message.Trim()));
 				Assert.True(host.Stop(), "the receiver did not stop on SIGTERM");
 			}
 		}

@@ -52,7 +52,7 @@ namespace Tests
 				Task<string> sent = Task.Run(() => Harness.RunMono(Harness.Sender, "ConnectionType=1", "Message=<30>tcp", "Counter=2"));
 				using (TcpClient client = listener.AcceptTcpClient())
 				using (StreamReader reader = new StreamReader(client.GetStream(), Encoding.ASCII))
-					Assert.Equal("<30>tcp<30>tcp", reader.ReadToEnd());
+					Assert.Equal("<30>tcp\n<30>tcp\n", reader.ReadToEnd());
 				Assert.Contains("Port = 514 ConnectionType= 1", await sent);
 			}
 			finally

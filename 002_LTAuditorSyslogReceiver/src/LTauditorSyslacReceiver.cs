@@ -233,7 +233,7 @@ namespace LTAuditorSyslogReceiver
                     if (bStopProcess == true)
                         break;
                     Interlocked.Increment(ref msgReceivedCounter);
-                    string data = Encoding.ASCII.GetString(bytes, 0, bytes.Length);
+                    string data = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
                   
                     if ((udoDRAVEVANConfig.LTConfig.Processor.ProcessorThreads == 0) || 
                         (mLoggerThreads[ThreadCounter++].Push(data, endpoint.ToString()) == false))
@@ -274,7 +274,7 @@ namespace LTAuditorSyslogReceiver
                 while (bStopProcess == false)
                 {
                     using (connectedTcpClient = _ListenerTCP.AcceptTcpClient())
-                    using (StreamReader reader = new StreamReader(connectedTcpClient.GetStream(), Encoding.ASCII))
+                    using (StreamReader reader = new StreamReader(connectedTcpClient.GetStream(), Encoding.UTF8))
                     {
                         if (bStopProcess == true)
                             break;

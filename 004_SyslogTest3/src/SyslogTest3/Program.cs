@@ -23,6 +23,8 @@ namespace SendSyslogMessage
 
  int port = 514;
 
+ bool portset = false;
+
  int conntype = 0;
 
  string message = "";
@@ -35,7 +37,7 @@ namespace SendSyslogMessage
 
  { 
 
-    if (arg.Contains("SyslogServer="))
+    if (arg.StartsWith("SyslogServer="))
 
     {
 
@@ -43,7 +45,7 @@ namespace SendSyslogMessage
 
     }
 
-    if (arg.Contains("Counter="))
+    if (arg.StartsWith("Counter="))
 
     {
 
@@ -51,15 +53,17 @@ namespace SendSyslogMessage
 
     }
 
-    if (arg.Contains("Port="))
+    if (arg.StartsWith("Port="))
 
     {
 
         port = Convert.ToInt32(arg.Substring("Port=".Length, arg.Length-"Port=".Length));
 
+        portset = true;
+
     }
 
-    if (arg.Contains("ConnectionType="))
+    if (arg.StartsWith("ConnectionType="))
 
     {
 
@@ -67,7 +71,7 @@ namespace SendSyslogMessage
 
     }
 
-    if (arg.Contains("Message="))
+    if (arg.StartsWith("Message="))
 
     {
 
@@ -75,7 +79,7 @@ namespace SendSyslogMessage
 
     }
 
-    if (arg.Contains("File="))
+    if (arg.StartsWith("File="))
 
     {
 
@@ -83,7 +87,7 @@ namespace SendSyslogMessage
 
     }
 
-    if (arg.Contains("/?"))
+    if (arg.StartsWith("/?"))
 
     {
 
@@ -131,11 +135,13 @@ namespace SendSyslogMessage
 
         StreamReader sr = new StreamReader(filename);
 
-        while ((line = sr.ReadLine()) != null && line.Length > 0)
+        while ((line = sr.ReadLine()) != null)
 
         {
 
-            messarray.Add(line);
+            if (line.Length > 0)
+
+                messarray.Add(line);
 
 
 
@@ -237,7 +243,7 @@ namespace SendSyslogMessage
 
         {
 
-           byte[] content = Encoding.ASCII.GetBytes(message2);
+           byte[] content = Encoding.UTF8.GetBytes(message2);
 
            client.Send(content, content.Length);
 
@@ -271,7 +277,7 @@ namespace SendSyslogMessage
 
  {
 
-    if (port == 514)
+    if (port == 514 && !portset)
 
     {
 
@@ -316,7 +322,9 @@ namespace SendSyslogMessage
 
 
 
-           byte[] content = Encoding.ASCII.GetBytes(message2);
+           // One message a line, as the receiver reads them
+
+           byte[] content = Encoding.UTF8.GetBytes(message2 + "\n");
 
            netstream.Write(content, 0, content.Length);
 
