@@ -22,6 +22,7 @@ namespace EvveVio
         public SysLogPreprocess Preprocess { get; set; }
         public SysLogDefault Default { get; set; }
 
+        // A section the rule file leaves out gets an inactive, empty one
         public void ConvertNullField()
         {
             if (SourceIP == null)
@@ -40,11 +41,11 @@ namespace EvveVio
             {
                 OperationCategory = "";
             }
-            this.DateField.ConvertNullField();
-            this.HostNameField.ConvertNullField();
-            this.ProcessNameField.ConvertNullField();
-            this.MessageField.ConvertNullField();
-            this.Default.ConvertNullField();
+            (this.DateField = this.DateField ?? new SysLogField()).ConvertNullField();
+            (this.HostNameField = this.HostNameField ?? new SysLogField()).ConvertNullField();
+            (this.ProcessNameField = this.ProcessNameField ?? new SysLogField()).ConvertNullField();
+            (this.MessageField = this.MessageField ?? new SysLogField()).ConvertNullField();
+            (this.Default = this.Default ?? new SysLogDefault()).ConvertNullField();
 
             foreach(SysLogOperation s in Operations)
             {
@@ -152,19 +153,19 @@ namespace EvveVio
             {
                 EventName = "";
             }
-            this.User.ConvertNullField();
-            this.Node.ConvertNullField();
-            this.Domain.ConvertNullField();
-            this.Class1.ConvertNullField();
-            this.Class2.ConvertNullField();
-            this.Value1.ConvertNullField();
-            this.Value2.ConvertNullField();
-            this.Object1.ConvertNullField();
-            this.Object2.ConvertNullField();
-            this.UDF1.ConvertNullField();
-            this.UDF2.ConvertNullField();
-            this.UDF3.ConvertNullField();
-            this.UDF4.ConvertNullField();
+            (this.User = this.User ?? new SysLogField()).ConvertNullField();
+            (this.Node = this.Node ?? new SysLogField()).ConvertNullField();
+            (this.Domain = this.Domain ?? new SysLogField()).ConvertNullField();
+            (this.Class1 = this.Class1 ?? new SysLogField()).ConvertNullField();
+            (this.Class2 = this.Class2 ?? new SysLogField()).ConvertNullField();
+            (this.Value1 = this.Value1 ?? new SysLogField()).ConvertNullField();
+            (this.Value2 = this.Value2 ?? new SysLogField()).ConvertNullField();
+            (this.Object1 = this.Object1 ?? new SysLogField()).ConvertNullField();
+            (this.Object2 = this.Object2 ?? new SysLogField()).ConvertNullField();
+            (this.UDF1 = this.UDF1 ?? new SysLogField()).ConvertNullField();
+            (this.UDF2 = this.UDF2 ?? new SysLogField()).ConvertNullField();
+            (this.UDF3 = this.UDF3 ?? new SysLogField()).ConvertNullField();
+            (this.UDF4 = this.UDF4 ?? new SysLogField()).ConvertNullField();
         }
     }
 }
