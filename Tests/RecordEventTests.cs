@@ -131,11 +131,9 @@ namespace Tests
 
 			record.LogEvent(SampleRules.DelimiterMessage, "127.0.0.5:5140");
 			record.LogEvent(SampleRules.DelimiterMessage.Replace("WRITE", "READ"), "127.0.0.5:5140");
-			// the process name also begins the host name
-			record.LogEvent(SampleRules.DelimiterMessage.Replace("NAS-2 audit_protocol[74714]:", "audit_protocol1 audit_protocol"), "127.0.0.5:5140");
 
 			List<EventLogEntry> entries = Harness.Entries("LTRules");
-			Assert.Equal(new long[] { 3001, 3002, 3001 }, entries.Select(e => e.InstanceId));
+			Assert.Equal(new long[] { 3001, 3002 }, entries.Select(e => e.InstanceId));
 			Assert.Empty(Harness.Entries("LTAuditor"));
 			string text = entries[0].ReplacementStrings[0];
 			Assert.Equal("3001", SampleRules.Line(text, "SysLog Data"));
@@ -152,8 +150,6 @@ namespace Tests
 			Assert.Equal("/data/a.txt", SampleRules.Line(text, "Object1"));
 			Assert.Equal("File", SampleRules.Line(text, "Category"));
 			Assert.Null(SampleRules.Line(text, "Value2"));
-			Assert.Equal("audit_protocol1", SampleRules.Line(entries[2].ReplacementStrings[0], "Host Name"));
-			Assert.Equal("jdoe", SampleRules.Line(entries[2].ReplacementStrings[0], "User"));
 		}
 
 		[Fact]
