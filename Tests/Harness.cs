@@ -180,4 +180,3 @@ namespace Tests
 		}
 	}
 }
-
