@@ -20,7 +20,7 @@ namespace LTAuditorSyslogReceiver
         private static TcpListener _ListenerTCP;
         private static TcpClient connectedTcpClient;
         private long msgReceivedCounter = 0;
-        private long msgLoggedDirectlty = 0;
+        private long msgLoggedDirectly = 0;
 
 
         private EventLog eventLog = new EventLog();
@@ -102,8 +102,7 @@ namespace LTAuditorSyslogReceiver
                 }
                 catch (Exception ex)
                 {
-                    string sMsg = null;
-                    sMsg = "ReceiverThread exiting due to exception: " + ex.Message;
+                    string sMsg = "ReceiverThread exiting due to exception: " + ex.Message;
                     eventLog.WriteEntry(sMsg, EventLogEntryType.Error, 6729);
                 }
             }
@@ -239,7 +238,7 @@ namespace LTAuditorSyslogReceiver
                         (mLoggerThreads[ThreadCounter++].Push(data, endpoint.ToString()) == false))
                         {
                             udoRecordEvent.LogEvent(data, endpoint.ToString());
-                            Interlocked.Increment(ref msgLoggedDirectlty);
+                            Interlocked.Increment(ref msgLoggedDirectly);
                         }
                     if (ThreadCounter >= udoDRAVEVANConfig.LTConfig.Processor.ProcessorThreads)
                         ThreadCounter = 0;
@@ -252,8 +251,7 @@ namespace LTAuditorSyslogReceiver
             {
                 _ListenerUdp.Close();
                 _ListenerUdp = null;
-                string sMsg = null;
-                sMsg = "ReceiverThread exiting due to exception: " + ex.Message;
+                string sMsg = "ReceiverThread exiting due to exception: " + ex.Message;
                 eventLog.WriteEntry(sMsg, EventLogEntryType.Error, 6729);
             }
             if (udoDRAVEVANConfig.LTConfig.DebugSettings.Debug == 1)
@@ -288,7 +286,7 @@ namespace LTAuditorSyslogReceiver
                                 (mLoggerThreads[ThreadCounter++].Push(sData, connectedTcpClient.Client.RemoteEndPoint.ToString()) == false))
                             {
                                 udoRecordEvent.LogEvent(sData, connectedTcpClient.Client.RemoteEndPoint.ToString());
-                                Interlocked.Increment(ref msgLoggedDirectlty);
+                                Interlocked.Increment(ref msgLoggedDirectly);
                             }
 
                             if (ThreadCounter >= udoDRAVEVANConfig.LTConfig.Processor.ProcessorThreads)
@@ -305,8 +303,7 @@ namespace LTAuditorSyslogReceiver
                     _ListenerUdp.Close();
                 if (_ListenerTCP != null)
                     _ListenerTCP.Stop();
-                string sMsg = null;
-                sMsg = "TCPReceiverThread exiting due to exception: " + ex.Message;
+                string sMsg = "TCPReceiverThread exiting due to exception: " + ex.Message;
                 eventLog.WriteEntry(sMsg, EventLogEntryType.Error, 6729);
             }
             if (udoDRAVEVANConfig.LTConfig.DebugSettings.Debug == 1)
@@ -340,7 +337,7 @@ namespace LTAuditorSyslogReceiver
             {
                 tempCount = tempCount + mLoggerThreads[i].Count();                
             }
-            long loggedDirectly = Interlocked.Exchange(ref msgLoggedDirectlty, 0);
+            long loggedDirectly = Interlocked.Exchange(ref msgLoggedDirectly, 0);
             tempCount = tempCount + loggedDirectly;
             pspCount = tempCount / sCount;
             sMsg = "Total Recorded: " + tempCount.ToString() + " Total Messages Recorded / Second " +

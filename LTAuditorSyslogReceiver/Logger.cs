@@ -23,7 +23,7 @@ namespace LTAuditorSyslogReceiver
         private static Thread _LoggerThreadHandle;
         private bool bLoggerThreadActive = false;
         private long IntervalCount = 0;
-        private string threadDec;
+        private string threadName;
         private ReadConfig udoDRAVEVANConfig;
         public DateTime _LastWritten = DateTime.Now;
 
@@ -43,7 +43,7 @@ namespace LTAuditorSyslogReceiver
         
         public void Start(string tName, ReadConfig pudoDRAVEVANConfig, ReadRules pudoReadRules)
         {
-            threadDec = tName;
+            threadName = tName;
             udoDRAVEVANConfig = pudoDRAVEVANConfig;
             try
             {
@@ -52,11 +52,11 @@ namespace LTAuditorSyslogReceiver
                 _LoggerThreadHandle.Priority = ThreadPriority.Highest;
                 _LoggerThreadHandle.Start();
                 if (udoDRAVEVANConfig.LTConfig.DebugSettings.Debug == 1)
-                    eventLog.WriteEntry("Started Thread " + threadDec, EventLogEntryType.Information, 6729);
+                    eventLog.WriteEntry("Started Thread " + threadName, EventLogEntryType.Information, 6729);
             }
             catch (Exception ex)
             {
-                eventLog.WriteEntry(ex.Message.ToString(), EventLogEntryType.Error, 6729);
+                eventLog.WriteEntry(ex.Message, EventLogEntryType.Error, 6729);
             }
         }
         public void Stop()
@@ -68,7 +68,7 @@ namespace LTAuditorSyslogReceiver
                 Thread.Sleep(1);
             }
             if (udoDRAVEVANConfig.LTConfig.DebugSettings.Debug == 1)
-                eventLog.WriteEntry("Stopped Thread " + threadDec, EventLogEntryType.Information, 6729);
+                eventLog.WriteEntry("Stopped Thread " + threadName, EventLogEntryType.Information, 6729);
             Thread.Sleep(1);            
             this.logEvent.Close();
             this.eventLog.Close();
@@ -94,9 +94,7 @@ namespace LTAuditorSyslogReceiver
         }
         public long Count()
         {
-            long tempCounter = Interlocked.Exchange(ref IntervalCount, 0);
-
-            return tempCounter;
+            return Interlocked.Exchange(ref IntervalCount, 0);
         }
         protected void LoggerThread()
         {
@@ -121,8 +119,7 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                string sMsg = null;
-                sMsg = "Logger Thread: " + threadDec + " Terminated: Error: " + ex.Message;
+                string sMsg = "Logger Thread: " + threadName + " Terminated: Error: " + ex.Message;
                 eventLog.WriteEntry(sMsg, EventLogEntryType.Error, 6729);
             }
             bLoggerThreadActive = false;

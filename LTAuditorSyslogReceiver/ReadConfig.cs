@@ -3,7 +3,6 @@ using System.IO;
 using Newtonsoft.Json;
 using EvveVio;
 using System.Diagnostics;
-using System.Windows.Forms;
 
 namespace LTAuditorSyslogReceiver
 {

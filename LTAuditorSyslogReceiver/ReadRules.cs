@@ -4,7 +4,6 @@ using System.Text;
 using System.Diagnostics;
 using System.IO;
 using Newtonsoft.Json;
-using System.Windows.Forms; // requires System.Windows
 using System.Threading;
 using EvveVio;
 
@@ -46,10 +45,10 @@ namespace LTAuditorSyslogReceiver
                     // Process Each SysLogRule Defined in the Rules List
                     foreach (SysLogRule oSysLogRule in oSysLogRules.Rules)
                     {
-                        // Set the ObectLogic Default Values for Null Fields
+                        // Set the Default Values for Null Fields
                         oSysLogRule.ConvertNullField();
 
-                        // Add the SysLogRule to the Dictionaru Object
+                        // Add the SysLogRule to the Dictionary Object
                         udoSyslogRules[oSysLogRule.SourceIP] = oSysLogRule;
                     }
 

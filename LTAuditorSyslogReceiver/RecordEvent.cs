@@ -55,10 +55,10 @@ namespace LTAuditorSyslogReceiver
 
             if (udoDRAVEVANConfig.LTConfig.Messages.ExcludeMessagesFlag == 1)
             {
-                string[] strCripList = udoDRAVEVANConfig.LTConfig.Messages.ExcludeMessages.Split('|');
-                foreach (string strCrip in strCripList)
+                string[] strExcludeList = udoDRAVEVANConfig.LTConfig.Messages.ExcludeMessages.Split('|');
+                foreach (string strExclude in strExcludeList)
                 {
-                    mExcludeList.Add(strCrip);
+                    mExcludeList.Add(strExclude);
                 }
             }
 
@@ -109,13 +109,13 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                string tempMessage = ("Get Token Value " + message + " - " + ex.Message.ToString());
+                string tempMessage = ("Get Token Value " + message + " - " + ex.Message);
                 messageLog.WriteEntry(tempMessage, EventLogEntryType.Error, 6734);
             }
             return (temp.Trim());
         }
 
-        private string GetJasonFieldValue(EvveVio.SysLogField udoItem, JObject jsonObject, string fname)
+        private string GetJsonFieldValue(EvveVio.SysLogField udoItem, JObject jsonObject, string fname)
         {
 
             string temp = "";
@@ -145,7 +145,7 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                string tempMessage = "GetJasonFieldValue " + fname + " - " + udoItem.JSONToken + " - " + (jsonObject.ToString() + ex.Message.ToString());
+                string tempMessage = "GetJasonFieldValue " + fname + " - " + udoItem.JSONToken + " - " + (jsonObject.ToString() + ex.Message);
                 messageLog.WriteEntry(tempMessage, EventLogEntryType.Error, 6734);
 
                 temp = "";
@@ -184,7 +184,7 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                string tempMessage = "GetFieldValue " + fname + " - " + ex.Message.ToString();
+                string tempMessage = "GetFieldValue " + fname + " - " + ex.Message;
                 messageLog.WriteEntry(tempMessage, EventLogEntryType.Error, 6734);
 
                 temp = "";
@@ -202,10 +202,10 @@ namespace LTAuditorSyslogReceiver
 
                 string[] strArray = new string[23];
 
-                DateTime actualEventTime = GetJasonDateValue(pudoBaseRule.DateField, jsonObject);
+                DateTime actualEventTime = GetJsonDateValue(pudoBaseRule.DateField, jsonObject);
 
-                string eventSourceName = GetJasonHostValue(SenderIPAddress, pudoBaseRule.HostNameField, jsonObject);
-                string processName = GetJasonProcessValue(pudoBaseRule.ProcessNameField, jsonObject);
+                string eventSourceName = GetJsonHostValue(SenderIPAddress, pudoBaseRule.HostNameField, jsonObject);
+                string processName = GetJsonProcessValue(pudoBaseRule.ProcessNameField, jsonObject);
 
                 pEventInstance.InstanceId = pudoOperationRule.EventID;
                 pEventInstance.EntryType = EventLogEntryType.SuccessAudit;
@@ -238,55 +238,55 @@ namespace LTAuditorSyslogReceiver
 
                 // User Domain
 
-                strArray[7] = GetJasonFieldValue(pudoOperationRule.Domain, jsonObject, "Domain");
+                strArray[7] = GetJsonFieldValue(pudoOperationRule.Domain, jsonObject, "Domain");
 
                 // Class1
 
-                strArray[8] = GetJasonFieldValue(pudoOperationRule.Class1, jsonObject, "Class1");
+                strArray[8] = GetJsonFieldValue(pudoOperationRule.Class1, jsonObject, "Class1");
 
                 // Class2
 
-                strArray[9] = GetJasonFieldValue(pudoOperationRule.Class2, jsonObject, "Class2");
+                strArray[9] = GetJsonFieldValue(pudoOperationRule.Class2, jsonObject, "Class2");
 
                 // Object1 
 
-                strArray[10] = GetJasonFieldValue(pudoOperationRule.Object1, jsonObject, "Object1");
+                strArray[10] = GetJsonFieldValue(pudoOperationRule.Object1, jsonObject, "Object1");
 
                 // Object2 
 
-                strArray[11] = GetJasonFieldValue(pudoOperationRule.Object2, jsonObject, "Object2");
+                strArray[11] = GetJsonFieldValue(pudoOperationRule.Object2, jsonObject, "Object2");
 
                 // Value1
 
-                strArray[12] = GetJasonFieldValue(pudoOperationRule.Value1, jsonObject, "Value1");
+                strArray[12] = GetJsonFieldValue(pudoOperationRule.Value1, jsonObject, "Value1");
 
                 // Value2
 
-                strArray[13] = GetJasonFieldValue(pudoOperationRule.Value2, jsonObject, "Value2");
+                strArray[13] = GetJsonFieldValue(pudoOperationRule.Value2, jsonObject, "Value2");
 
                 // UDF1
 
-                strArray[14] = GetJasonFieldValue(pudoOperationRule.UDF1, jsonObject, "UDF1");
+                strArray[14] = GetJsonFieldValue(pudoOperationRule.UDF1, jsonObject, "UDF1");
 
                 // UDF2
 
-                strArray[15] = GetJasonFieldValue(pudoOperationRule.UDF2, jsonObject, "UDF2");
+                strArray[15] = GetJsonFieldValue(pudoOperationRule.UDF2, jsonObject, "UDF2");
 
                 // UDF3
 
-                strArray[16] = GetJasonFieldValue(pudoOperationRule.UDF3, jsonObject, "UDF3");
+                strArray[16] = GetJsonFieldValue(pudoOperationRule.UDF3, jsonObject, "UDF3");
 
                 // UDF4
 
-                strArray[17] = GetJasonFieldValue(pudoOperationRule.UDF4, jsonObject, "UDF4");
+                strArray[17] = GetJsonFieldValue(pudoOperationRule.UDF4, jsonObject, "UDF4");
 
                 // User
 
-                strArray[18] = GetJasonFieldValue(pudoOperationRule.User, jsonObject, "User");
+                strArray[18] = GetJsonFieldValue(pudoOperationRule.User, jsonObject, "User");
 
-                // Strip port number from IP Address if avauilable.
+                // Strip port number from IP Address if available.
 
-                strArray[19] = GetJasonFieldValue(pudoOperationRule.Node, jsonObject, "Node");
+                strArray[19] = GetJsonFieldValue(pudoOperationRule.Node, jsonObject, "Node");
                 if (strArray[19].Contains(":"))
                 {
                     strArray[19] = strArray[19].Substring(0, strArray[19].IndexOf(':'));
@@ -375,15 +375,15 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                string tempMessage = "Error processing JSON " + Message + " - " + ex.Message.ToString();
+                string tempMessage = "Error processing JSON " + Message + " - " + ex.Message;
                 messageLog.WriteEntry(tempMessage, EventLogEntryType.Error, 6734);
             }
             return;
         }
 
-        private DateTime GetJasonDateValue(EvveVio.SysLogField udoItem, JObject jsonObject)
+        private DateTime GetJsonDateValue(EvveVio.SysLogField udoItem, JObject jsonObject)
         {
-            DateTime tempValue = DateTime.Now.ToLocalTime(); ;
+            DateTime tempValue = DateTime.Now.ToLocalTime();
             try
             {
                 if (udoItem.Active == 1)
@@ -405,7 +405,7 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                string tempMessage = "GetJasonDateValue " + udoItem.JSONToken + " - " + ex.Message.ToString(); ;
+                string tempMessage = "GetJasonDateValue " + udoItem.JSONToken + " - " + ex.Message;
                 messageLog.WriteEntry(tempMessage, EventLogEntryType.Error, 6734);
 
                 tempValue = DateTime.Now;
@@ -414,7 +414,7 @@ namespace LTAuditorSyslogReceiver
             return (tempValue);
         }
 
-        private string GetJasonHostValue(string SourceIPAddress, EvveVio.SysLogField udoItem, JObject jsonObject)
+        private string GetJsonHostValue(string SourceIPAddress, EvveVio.SysLogField udoItem, JObject jsonObject)
         {
             string temp = SourceIPAddress;
             try
@@ -437,13 +437,13 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                string tempMessage = "GetJasonHostValue " + udoItem.JSONToken + " - " + ex.Message.ToString();
+                string tempMessage = "GetJasonHostValue " + udoItem.JSONToken + " - " + ex.Message;
                 messageLog.WriteEntry(tempMessage, EventLogEntryType.Error, 6734);
             }
             return (temp.Trim());
         }
 
-        private string GetJasonProcessValue(EvveVio.SysLogField udoItem, JObject jsonObject)
+        private string GetJsonProcessValue(EvveVio.SysLogField udoItem, JObject jsonObject)
         {
             string temp = "";
             try
@@ -468,7 +468,7 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                string tempMessage = "GetJasonProcessValue " + udoItem.JSONToken + " - " + ex.Message.ToString();
+                string tempMessage = "GetJasonProcessValue " + udoItem.JSONToken + " - " + ex.Message;
                 messageLog.WriteEntry(tempMessage, EventLogEntryType.Error, 6734);
                 temp = "";
             }
@@ -477,7 +477,7 @@ namespace LTAuditorSyslogReceiver
 
         private DateTime GetDateValue(EvveVio.SysLogField udoItem, string[] strParts)
         {
-            DateTime tempValue = DateTime.Now.ToLocalTime(); ;
+            DateTime tempValue = DateTime.Now.ToLocalTime();
             try
             {
                 if (udoItem.Active == 1)
@@ -487,7 +487,7 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                string tempMessage = "GetDateValue " + strParts.ToString() + " - " + ex.Message.ToString();
+                string tempMessage = "GetDateValue " + strParts.ToString() + " - " + ex.Message;
                 messageLog.WriteEntry(tempMessage, EventLogEntryType.Error, 6734);
                 tempValue = DateTime.Now.ToLocalTime();
             }
@@ -517,7 +517,7 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                string tempMessage = "GetHostValue " + strParts.ToString() + " - " + ex.Message.ToString();
+                string tempMessage = "GetHostValue " + strParts.ToString() + " - " + ex.Message;
                 messageLog.WriteEntry(tempMessage, EventLogEntryType.Error, 6734);
                 temp = "";
             }
@@ -543,7 +543,7 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                string tempMessage = "GetProcessValue " + strParts.ToString() + " - " + udoItem.GetString() + " - " + ex.Message.ToString();
+                string tempMessage = "GetProcessValue " + strParts.ToString() + " - " + udoItem.GetString() + " - " + ex.Message;
                 messageLog.WriteEntry(tempMessage, EventLogEntryType.Error, 6734);
                 temp = "";
 
@@ -577,7 +577,7 @@ namespace LTAuditorSyslogReceiver
                     messageLog.WriteEntry(tempMessage, EventLogEntryType.Error, 6735);
                 }
 
-                char[] testDelimiter = pudoOperationRule.BodyDelimiter.ToCharArray();
+                char[] bodyDelimiter = pudoOperationRule.BodyDelimiter.ToCharArray();
 
                 pEventInstance.InstanceId = pudoOperationRule.EventID; 
                 pEventInstance.EntryType = EventLogEntryType.SuccessAudit;
@@ -611,55 +611,55 @@ namespace LTAuditorSyslogReceiver
 
                 // User Domain
 
-                strArray[7] = GetFieldValue(pudoOperationRule.Domain, InputLine, strBodyParts, testDelimiter[0], "Domain");
+                strArray[7] = GetFieldValue(pudoOperationRule.Domain, InputLine, strBodyParts, bodyDelimiter[0], "Domain");
 
                 // Class1
 
-                strArray[8] = GetFieldValue(pudoOperationRule.Class1, InputLine, strBodyParts, testDelimiter[0], "Class1");
+                strArray[8] = GetFieldValue(pudoOperationRule.Class1, InputLine, strBodyParts, bodyDelimiter[0], "Class1");
 
                 // Class2
 
-                strArray[9] = GetFieldValue(pudoOperationRule.Class2, InputLine, strBodyParts, testDelimiter[0], "Class2");
+                strArray[9] = GetFieldValue(pudoOperationRule.Class2, InputLine, strBodyParts, bodyDelimiter[0], "Class2");
 
                 // Object1 
 
-                strArray[10] = GetFieldValue(pudoOperationRule.Object1, InputLine, strBodyParts, testDelimiter[0], "Object1");
+                strArray[10] = GetFieldValue(pudoOperationRule.Object1, InputLine, strBodyParts, bodyDelimiter[0], "Object1");
 
                 // Object2 
 
-                strArray[11] = GetFieldValue(pudoOperationRule.Object2, InputLine, strBodyParts, testDelimiter[0], "Object2");
+                strArray[11] = GetFieldValue(pudoOperationRule.Object2, InputLine, strBodyParts, bodyDelimiter[0], "Object2");
 
                 // Value1
 
-                strArray[12] = GetFieldValue(pudoOperationRule.Value1, InputLine, strBodyParts, testDelimiter[0], "Value1");
+                strArray[12] = GetFieldValue(pudoOperationRule.Value1, InputLine, strBodyParts, bodyDelimiter[0], "Value1");
 
                 // Value2
 
-                strArray[13] = GetFieldValue(pudoOperationRule.Value2, InputLine, strBodyParts, testDelimiter[0], "Value2");
+                strArray[13] = GetFieldValue(pudoOperationRule.Value2, InputLine, strBodyParts, bodyDelimiter[0], "Value2");
 
                 // UDF1
 
-                strArray[14] = GetFieldValue(pudoOperationRule.UDF1, InputLine, strBodyParts, testDelimiter[0], "UDF1");
+                strArray[14] = GetFieldValue(pudoOperationRule.UDF1, InputLine, strBodyParts, bodyDelimiter[0], "UDF1");
 
                 // UDF2
 
-                strArray[15] = GetFieldValue(pudoOperationRule.UDF2, InputLine, strBodyParts, testDelimiter[0], "UDF2");
+                strArray[15] = GetFieldValue(pudoOperationRule.UDF2, InputLine, strBodyParts, bodyDelimiter[0], "UDF2");
 
                 // UDF3
 
-                strArray[16] = GetFieldValue(pudoOperationRule.UDF3, InputLine, strBodyParts, testDelimiter[0], "UDF3");
+                strArray[16] = GetFieldValue(pudoOperationRule.UDF3, InputLine, strBodyParts, bodyDelimiter[0], "UDF3");
 
                 // UDF4
 
-                strArray[17] = GetFieldValue(pudoOperationRule.UDF4, InputLine, strBodyParts, testDelimiter[0], "UDF4");
+                strArray[17] = GetFieldValue(pudoOperationRule.UDF4, InputLine, strBodyParts, bodyDelimiter[0], "UDF4");
 
                 // User
 
-                strArray[18] = GetFieldValue(pudoOperationRule.User, InputLine, strBodyParts, testDelimiter[0], "User");
+                strArray[18] = GetFieldValue(pudoOperationRule.User, InputLine, strBodyParts, bodyDelimiter[0], "User");
 
-                // Strip port number from IP Address if avauilable.
+                // Strip port number from IP Address if available.
 
-                strArray[19] = GetFieldValue(pudoOperationRule.Node, InputLine, strBodyParts, testDelimiter[0], "Node");
+                strArray[19] = GetFieldValue(pudoOperationRule.Node, InputLine, strBodyParts, bodyDelimiter[0], "Node");
                 if (strArray[19].Contains(":"))
                 {
                     strArray[19] = strArray[19].Substring(0, strArray[19].IndexOf(':'));
@@ -748,7 +748,7 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                string tempMessage = "Error processing " + inputMessage + " - " + ex.Message.ToString();
+                string tempMessage = "Error processing " + inputMessage + " - " + ex.Message;
                 messageLog.WriteEntry(tempMessage, EventLogEntryType.Error, 6735);
             }
             return;
@@ -944,7 +944,7 @@ namespace LTAuditorSyslogReceiver
             }
             catch (Exception ex)
             {
-                messageLog.WriteEntry(ex.Message.ToString(), EventLogEntryType.Error, 6735);
+                messageLog.WriteEntry(ex.Message, EventLogEntryType.Error, 6735);
             }
 
             return;
