@@ -151,7 +151,7 @@ namespace PriviRo
 			this.ucMessage.LabelText = "Message";
 			this.ucMessage.Location = new System.Drawing.Point(664, 305);
 			this.ucMessage.Name = "ucMessage";
-			this.ucMessage.RexEx = null;
+			this.ucMessage.RegEx = null;
 			this.ucMessage.Size = new System.Drawing.Size(211, 50);
 			this.ucMessage.TabIndex = 38;
 			this.ucMessage.Value = "";
@@ -163,7 +163,7 @@ namespace PriviRo
 			this.ucProcessName.LabelText = "Process Name";
 			this.ucProcessName.Location = new System.Drawing.Point(446, 305);
 			this.ucProcessName.Name = "ucProcessName";
-			this.ucProcessName.RexEx = null;
+			this.ucProcessName.RegEx = null;
 			this.ucProcessName.Size = new System.Drawing.Size(212, 50);
 			this.ucProcessName.TabIndex = 37;
 			this.ucProcessName.Value = "";
@@ -175,7 +175,7 @@ namespace PriviRo
 			this.ucHostName.LabelText = "Host Name";
 			this.ucHostName.Location = new System.Drawing.Point(228, 305);
 			this.ucHostName.Name = "ucHostName";
-			this.ucHostName.RexEx = null;
+			this.ucHostName.RegEx = null;
 			this.ucHostName.Size = new System.Drawing.Size(212, 50);
 			this.ucHostName.TabIndex = 36;
 			this.ucHostName.Value = "";
@@ -187,7 +187,7 @@ namespace PriviRo
 			this.ucDateTime.LabelText = "Date and Time";
 			this.ucDateTime.Location = new System.Drawing.Point(10, 305);
 			this.ucDateTime.Name = "ucDateTime";
-			this.ucDateTime.RexEx = null;
+			this.ucDateTime.RegEx = null;
 			this.ucDateTime.Size = new System.Drawing.Size(212, 50);
 			this.ucDateTime.TabIndex = 35;
 			this.ucDateTime.Value = "";

@@ -419,7 +419,7 @@ namespace PriviRo {
             this.ucUDF4.LabelText = "UDF4";
             this.ucUDF4.Location = new System.Drawing.Point(9, 387);
             this.ucUDF4.Name = "ucUDF4";
-            this.ucUDF4.RexEx = null;
+            this.ucUDF4.RegEx = null;
             this.ucUDF4.Size = new System.Drawing.Size(212, 48);
             this.ucUDF4.TabIndex = 76;
             this.ucUDF4.Value = "";
@@ -431,7 +431,7 @@ namespace PriviRo {
             this.ucUser.LabelText = "User";
             this.ucUser.Location = new System.Drawing.Point(7, 234);
             this.ucUser.Name = "ucUser";
-            this.ucUser.RexEx = null;
+            this.ucUser.RegEx = null;
             this.ucUser.Size = new System.Drawing.Size(212, 48);
             this.ucUser.TabIndex = 77;
             this.ucUser.Value = "";
@@ -444,7 +444,7 @@ namespace PriviRo {
             this.ucUDF3.LabelText = "UDF3";
             this.ucUDF3.Location = new System.Drawing.Point(665, 339);
             this.ucUDF3.Name = "ucUDF3";
-            this.ucUDF3.RexEx = null;
+            this.ucUDF3.RegEx = null;
             this.ucUDF3.Size = new System.Drawing.Size(212, 48);
             this.ucUDF3.TabIndex = 75;
             this.ucUDF3.Value = "";
@@ -456,7 +456,7 @@ namespace PriviRo {
             this.ucUDF2.LabelText = "UDF2";
             this.ucUDF2.Location = new System.Drawing.Point(444, 338);
             this.ucUDF2.Name = "ucUDF2";
-            this.ucUDF2.RexEx = null;
+            this.ucUDF2.RegEx = null;
             this.ucUDF2.Size = new System.Drawing.Size(212, 48);
             this.ucUDF2.TabIndex = 74;
             this.ucUDF2.Value = "";
@@ -468,7 +468,7 @@ namespace PriviRo {
             this.ucValue1.LabelText = "Value1";
             this.ucValue1.Location = new System.Drawing.Point(665, 284);
             this.ucValue1.Name = "ucValue1";
-            this.ucValue1.RexEx = null;
+            this.ucValue1.RegEx = null;
             this.ucValue1.Size = new System.Drawing.Size(212, 48);
             this.ucValue1.TabIndex = 71;
             this.ucValue1.Value = "";
@@ -480,7 +480,7 @@ namespace PriviRo {
             this.ucUDF1.LabelText = "UDF1";
             this.ucUDF1.Location = new System.Drawing.Point(226, 335);
             this.ucUDF1.Name = "ucUDF1";
-            this.ucUDF1.RexEx = null;
+            this.ucUDF1.RegEx = null;
             this.ucUDF1.Size = new System.Drawing.Size(212, 48);
             this.ucUDF1.TabIndex = 73;
             this.ucUDF1.Value = "";
@@ -492,7 +492,7 @@ namespace PriviRo {
             this.ucClass2.LabelText = "Class2";
             this.ucClass2.Location = new System.Drawing.Point(444, 284);
             this.ucClass2.Name = "ucClass2";
-            this.ucClass2.RexEx = null;
+            this.ucClass2.RegEx = null;
             this.ucClass2.Size = new System.Drawing.Size(212, 48);
             this.ucClass2.TabIndex = 70;
             this.ucClass2.Value = "";
@@ -504,7 +504,7 @@ namespace PriviRo {
             this.ucValue2.LabelText = "Value2";
             this.ucValue2.Location = new System.Drawing.Point(9, 335);
             this.ucValue2.Name = "ucValue2";
-            this.ucValue2.RexEx = null;
+            this.ucValue2.RegEx = null;
             this.ucValue2.Size = new System.Drawing.Size(212, 48);
             this.ucValue2.TabIndex = 72;
             this.ucValue2.Value = "";
@@ -516,7 +516,7 @@ namespace PriviRo {
             this.ucClass1.LabelText = "Class1";
             this.ucClass1.Location = new System.Drawing.Point(226, 284);
             this.ucClass1.Name = "ucClass1";
-            this.ucClass1.RexEx = null;
+            this.ucClass1.RegEx = null;
             this.ucClass1.Size = new System.Drawing.Size(212, 48);
             this.ucClass1.TabIndex = 69;
             this.ucClass1.Value = "";
@@ -528,7 +528,7 @@ namespace PriviRo {
             this.ucObject2.LabelText = "Object2";
             this.ucObject2.Location = new System.Drawing.Point(7, 283);
             this.ucObject2.Name = "ucObject2";
-            this.ucObject2.RexEx = null;
+            this.ucObject2.RegEx = null;
             this.ucObject2.Size = new System.Drawing.Size(212, 48);
             this.ucObject2.TabIndex = 68;
             this.ucObject2.Value = "";
@@ -540,7 +540,7 @@ namespace PriviRo {
             this.ucObject1.LabelText = "Object1";
             this.ucObject1.Location = new System.Drawing.Point(664, 236);
             this.ucObject1.Name = "ucObject1";
-            this.ucObject1.RexEx = null;
+            this.ucObject1.RegEx = null;
             this.ucObject1.Size = new System.Drawing.Size(212, 48);
             this.ucObject1.TabIndex = 67;
             this.ucObject1.Value = "";
@@ -552,7 +552,7 @@ namespace PriviRo {
             this.ucDomain.LabelText = "Domain";
             this.ucDomain.Location = new System.Drawing.Point(445, 236);
             this.ucDomain.Name = "ucDomain";
-            this.ucDomain.RexEx = null;
+            this.ucDomain.RegEx = null;
             this.ucDomain.Size = new System.Drawing.Size(212, 48);
             this.ucDomain.TabIndex = 65;
             this.ucDomain.Value = "";
@@ -564,7 +564,7 @@ namespace PriviRo {
             this.ucNode.LabelText = "Node";
             this.ucNode.Location = new System.Drawing.Point(225, 235);
             this.ucNode.Name = "ucNode";
-            this.ucNode.RexEx = null;
+            this.ucNode.RegEx = null;
             this.ucNode.Size = new System.Drawing.Size(212, 48);
             this.ucNode.TabIndex = 66;
             this.ucNode.Value = "";

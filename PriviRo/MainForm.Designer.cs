@@ -376,7 +376,7 @@ namespace PriviRo
             this.btnDel.TabIndex = 12;
             this.btnDel.Text = "Delete";
             this.btnDel.UseVisualStyleBackColor = true;
-            this.btnDel.Click += new System.EventHandler(this.btnDel_Click_1);
+            this.btnDel.Click += new System.EventHandler(this.btnDel_Click);
             // 
             // flowLayoutPanel1
             // 
@@ -773,7 +773,7 @@ namespace PriviRo
             this.listViewOperations.Size = new System.Drawing.Size(446, 175);
             this.listViewOperations.TabIndex = 0;
             this.listViewOperations.UseCompatibleStateImageBehavior = false;
-            this.listViewOperations.SelectedIndexChanged += new System.EventHandler(this.listView2_SelectedIndexChanged);
+            this.listViewOperations.SelectedIndexChanged += new System.EventHandler(this.listViewOperations_SelectedIndexChanged);
             // 
             // btnDelOper
             // 
@@ -825,7 +825,7 @@ namespace PriviRo
             this.btnAddDev.TabIndex = 5;
             this.btnAddDev.Text = "&Add";
             this.btnAddDev.UseVisualStyleBackColor = true;
-            this.btnAddDev.Click += new System.EventHandler(this.btnAdd_Click);
+            this.btnAddDev.Click += new System.EventHandler(this.btnAddDev_Click);
             // 
             // btnDelDev
             // 
@@ -836,7 +836,7 @@ namespace PriviRo
             this.btnDelDev.TabIndex = 1;
             this.btnDelDev.Text = "&Delete";
             this.btnDelDev.UseVisualStyleBackColor = true;
-            this.btnDelDev.Click += new System.EventHandler(this.btnDel_Click);
+            this.btnDelDev.Click += new System.EventHandler(this.btnDelDev_Click);
             // 
             // btnEditDev
             // 
@@ -847,7 +847,7 @@ namespace PriviRo
             this.btnEditDev.TabIndex = 6;
             this.btnEditDev.Text = "&Edit";
             this.btnEditDev.UseVisualStyleBackColor = true;
-            this.btnEditDev.Click += new System.EventHandler(this.btnEdit_Click);
+            this.btnEditDev.Click += new System.EventHandler(this.btnEditDev_Click);
             // 
             // listViewDevs
             // 
@@ -864,7 +864,7 @@ namespace PriviRo
             this.listViewDevs.Size = new System.Drawing.Size(446, 175);
             this.listViewDevs.TabIndex = 0;
             this.listViewDevs.UseCompatibleStateImageBehavior = false;
-            this.listViewDevs.SelectedIndexChanged += new System.EventHandler(this.listView1_SelectedIndexChanged);
+            this.listViewDevs.SelectedIndexChanged += new System.EventHandler(this.listViewDevs_SelectedIndexChanged);
             // 
             // DeviceName
             // 

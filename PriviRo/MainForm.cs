@@ -42,9 +42,9 @@ namespace PriviRo
             this.InitializeOperationsGrid();
             this.InitializeDefaultGrid();
             this.InitializeSingleOperationGrid();
-            string configLocaion = Path.GetDirectoryName(Application.ExecutablePath);
-            configLocaion = Path.Combine(configLocaion.Substring(0, configLocaion.LastIndexOf("BIN", StringComparison.OrdinalIgnoreCase)), "Config", "SyslogRules");
-            sysLogRules = SysLogWorker.LoadRules(configLocaion);
+            string configLocation = Path.GetDirectoryName(Application.ExecutablePath);
+            configLocation = Path.Combine(configLocation.Substring(0, configLocation.LastIndexOf("BIN", StringComparison.OrdinalIgnoreCase)), "Config", "SyslogRules");
+            sysLogRules = SysLogWorker.LoadRules(configLocation);
             listViewDevs.Items.AddRange(SysLogWorker.GetDataForTableDevice(sysLogRules));
         }
 
@@ -119,9 +119,9 @@ namespace PriviRo
             listViewOperation.Items.Clear();
             listViewDevs.Items.Clear();
 
-            string configLocaion = Path.GetDirectoryName(Application.ExecutablePath);
-            configLocaion = Path.Combine(configLocaion.Substring(0, configLocaion.LastIndexOf("BIN", StringComparison.OrdinalIgnoreCase)), "Config", "SyslogRules");
-            SysLogWorker.UpdateFileRule(configLocaion, sysLogRules);
+            string configLocation = Path.GetDirectoryName(Application.ExecutablePath);
+            configLocation = Path.Combine(configLocation.Substring(0, configLocation.LastIndexOf("BIN", StringComparison.OrdinalIgnoreCase)), "Config", "SyslogRules");
+            SysLogWorker.UpdateFileRule(configLocation, sysLogRules);
 
             listViewDevs.Items.AddRange(SysLogWorker.GetDataForTableDevice(sysLogRules));
         }
@@ -129,7 +129,7 @@ namespace PriviRo
 
 
 
-        private void listView1_SelectedIndexChanged(object sender, EventArgs e)
+        private void listViewDevs_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (listViewDevs.SelectedItems.Count == 0)
                 return;
@@ -325,7 +325,7 @@ namespace PriviRo
             view.Items.Add(row);
         }
 
-        private void listView2_SelectedIndexChanged(object sender, EventArgs e)
+        private void listViewOperations_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (listViewOperations.SelectedItems.Count == 0)
                 return;
@@ -351,7 +351,7 @@ namespace PriviRo
             HideNoUseColumns(listViewOperation);
         }
 
-        private void btnAdd_Click(object sender, EventArgs e)
+        private void btnAddDev_Click(object sender, EventArgs e)
         {
             EditDevice editDevice = new EditDevice(sysLogRules, -1);
             editDevice.Text = "Add new Device";
@@ -363,7 +363,7 @@ namespace PriviRo
             
         }
 
-        private void btnEdit_Click(object sender, EventArgs e)
+        private void btnEditDev_Click(object sender, EventArgs e)
         {
             if (listViewDevs.SelectedItems.Count == 0)
             {
@@ -381,7 +381,7 @@ namespace PriviRo
         }
 
 
-        private void btnDel_Click(object sender, EventArgs e)
+        private void btnDelDev_Click(object sender, EventArgs e)
         {
             if (listViewDevs.SelectedItems.Count == 0)
             {
@@ -463,7 +463,7 @@ namespace PriviRo
                 e.Handled = true;
         }
 
-        private void btnDel_Click_1(object sender, EventArgs e)
+        private void btnDel_Click(object sender, EventArgs e)
         {
             foreach ( DataGridViewRow row in dataGridMessages.SelectedRows)
             {
@@ -528,9 +528,9 @@ namespace PriviRo
             sysLogConfig.Rules.UseCustomLogForRawMessages = Convert.ToInt32(chbUseCustomLogForRawMessages.Checked);
             sysLogConfig.DebugSettings.Debug = Convert.ToInt32(chbDebug.Checked);
             sysLogConfig.DebugSettings.MeasureIntervalMinutes =    Convert.ToInt32(txtIntervalForMeasurement.Text);
-            string configLocaion = Path.GetDirectoryName(Application.ExecutablePath);
-            configLocaion = Path.Combine(configLocaion.Substring(0, configLocaion.LastIndexOf("BIN", StringComparison.OrdinalIgnoreCase)), "Config", "LTAuditorSyslogReceiver.json");
-            SysLogWorker.UpdateFileConfig(configLocaion, sysLogConfig);
+            string configLocation = Path.GetDirectoryName(Application.ExecutablePath);
+            configLocation = Path.Combine(configLocation.Substring(0, configLocation.LastIndexOf("BIN", StringComparison.OrdinalIgnoreCase)), "Config", "LTAuditorSyslogReceiver.json");
+            SysLogWorker.UpdateFileConfig(configLocation, sysLogConfig);
             MessageBox.Show("Setting data has been saved", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 

@@ -54,7 +54,7 @@ namespace PriviRo
 			set { chbActive.Text = value; }
 		}
 
-		public string RexEx
+		public string RegEx
 		{
 			get { return txtRegEx.Text; }
 			set { txtRegEx.Text = value; }
@@ -73,7 +73,7 @@ namespace PriviRo
 			IsActive = mField.Active;
 			chbKeyValue.Checked = mField.KeyValueFlag == 1;
 			chbRegex.Checked = mField.ApplyRegex == 1;
-			RexEx = mField.RegExExpression;
+			RegEx = mField.RegExExpression;
 			Show(mField.KeyValueFlag == 1 ? Member.Key : !string.IsNullOrEmpty(mField.JSONToken) ? Member.JSONToken
 				: !string.IsNullOrEmpty(mField.Custom) ? Member.Custom : Member.Position);
 		}
@@ -82,7 +82,7 @@ namespace PriviRo
 		{
 			Keep();
 			SysLogField sysLogField = new SysLogField() { Active = IsActive, Position = mField.Position, KeyValueFlag = Convert.ToInt32(chbKeyValue.Checked),
-				Key = mField.Key, JSONToken = mField.JSONToken, Custom = mField.Custom, ApplyRegex = Convert.ToInt32(chbRegex.Checked), RegExExpression = RexEx };
+				Key = mField.Key, JSONToken = mField.JSONToken, Custom = mField.Custom, ApplyRegex = Convert.ToInt32(chbRegex.Checked), RegExExpression = RegEx };
 			sysLogField.ConvertNullField();
 			return sysLogField;
 		}

@@ -182,7 +182,7 @@ namespace Tests
 			Assert.Equal(JsonConvert.SerializeObject(field), JsonConvert.SerializeObject(control.GetSysLogField()));
 
 			control.Value = "user";
-			control.RexEx = "";
+			control.RegEx = "";
 			Assert.Equal("user", control.GetSysLogField().Key);
 			Assert.Equal("", control.GetSysLogField().RegExExpression);
 
