@@ -115,7 +115,7 @@ namespace SendSyslogMessage
 
      }
 
- Console.WriteLine("Server = " + destip.ToString() + " Port = " + port.ToString() + " ConnectionType= " + conntype.ToString() + " Counter=" + cntmax.ToString() + " Message=" + message + " File=" + filename);
+ Console.WriteLine("Server = " + destip + " Port = " + port.ToString() + " ConnectionType= " + conntype.ToString() + " Counter=" + cntmax.ToString() + " Message=" + message + " File=" + filename);
 
 
 
@@ -360,7 +360,7 @@ namespace SendSyslogMessage
 
     {
 
-       Console.Write("Error sending messages " + e.Message.ToString());
+       Console.Write("Error sending messages " + e.Message);
 
        if (netstream != null)
 
